@@ -25,17 +25,8 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
 
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject go) EngineRunner.Remove(go);
-            else if (!(obj is null)) obj.destroyed = true;
-        }
-        public static void DontDestroyOnLoad(Object obj)
-        {
-            Transform t = obj is Component c ? c.transform : ((GameObject)obj).transform;
-            while (!(t.parent is null)) t = t.parent;
-            t.gameObject.kept = true;
-        }
+        public static void Destroy(GameObject obj) { EngineRunner.Remove(obj); }
+        public static void DontDestroyOnLoad(GameObject obj) { EngineRunner.Root(obj).kept = true; }
         public static GameObject Instantiate(GameObject original)
         {
             GameObject clone = EngineRunner.Clone(original, null);
@@ -363,7 +354,7 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b) { return !b.destroyed && b.gameObject.activeInHierarchy; }
 
-        static GameObject Root(GameObject g)
+        internal static GameObject Root(GameObject g)
         {
             while (!(g.transform.parent is null)) g = g.transform.parent.gameObject;
             return g;

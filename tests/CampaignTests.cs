@@ -25,8 +25,6 @@ public class CampaignTests : Play
         StartLevel(1);
         Do("touch Moved 540 300");
         Assert.True(Active("Line"));
-        Do("touch Moved 540 1800");
-        Assert.False(Active("Line"));
     }
 
     [Theory]
@@ -36,6 +34,7 @@ public class CampaignTests : Play
     public void NoAimOutsideTheAreaTooFlatOrWithAPanelOpen(int x, int y, bool panelOpen)
     {
         StartLevel(1);
+        Do("touch Moved 540 300");
         if (panelOpen)
         {
             Do("MainGameUIManager.OpenStoreUI");

@@ -138,6 +138,7 @@ public class GameTests : Play
         PlayerPrefs.SetInt("levelCount", 4);
         Launch();
         Do("wait 0.02");
+        Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(4, GameManager.instance.levelId);
         Assert.Equal(4, PoolingObjects.instance.pooledObjects.Count);
         PlayerPrefs.SetInt("levelCount", 0);

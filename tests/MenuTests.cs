@@ -19,21 +19,14 @@ public class MenuTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("showAds"));
         Assert.True(PlayerPrefs.HasKey("level15"));
 
+        // Defaults are written once; a saved game at level 1 is not resumed.
         PlayerPrefs.SetInt("coins", 700);
+        PlayerPrefs.SetInt("levelCount", 1);
         EngineRunner.Reset();
         Launch();
-        Assert.Equal(700, PlayerPrefs.GetInt("coins"));
-    }
-
-    [Theory]
-    [InlineData(1, 0)]
-    [InlineData(4, 1)]
-    public void ASavedGameAboveLevelOneSkipsTheMenu(int levelCount, int scene)
-    {
-        PlayerPrefs.SetInt("levelCount", levelCount);
-        Launch();
         Do("wait 0.02");
-        Assert.Equal(scene, Application.loadedLevel);
+        Assert.Equal(700, PlayerPrefs.GetInt("coins"));
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]
