@@ -116,7 +116,7 @@ namespace UnityEngine
         static void Save() { File.WriteAllLines(file, Values.Select(p => p.Key + "=" + p.Value)); }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {

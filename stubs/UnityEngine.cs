@@ -268,8 +268,7 @@ namespace UnityEngine
             Transform t = g.transform;
             if (!t.localPosition.Equals(new Vector3())) text.Append(" at ").Append(t.position);
             if (!t.localScale.Equals(new Vector3(1, 1, 1))) text.Append(" scale ").Append(t.localScale);
-            foreach (Component c in g.components)
-                if (c.Describe() != null) text.Append(' ').Append(c.Describe());
+            foreach (string shown in g.components.Select(c => c.Describe()).Where(d => d != null)) text.Append(' ').Append(shown);
             text.AppendLine();
             foreach (Transform child in t.children) Describe(child.gameObject, depth + 1, text);
         }
