@@ -41,7 +41,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform;
         internal List<Component> components = new List<Component>();
-        internal bool activeSelf = true, kept, prefab;
+        internal bool activeSelf = true, kept;
 
         public GameObject(string name)
         {
@@ -234,11 +234,7 @@ namespace UnityEngine
         /// <summary>Keeps a built object out of play, as an asset that Instantiate copies.</summary>
         public static GameObject Prefab(GameObject go)
         {
-            foreach (GameObject g in Tree(go))
-            {
-                g.prefab = true;
-                objects.Remove(g);
-            }
+            foreach (GameObject g in Tree(go)) objects.Remove(g);
             return go;
         }
 
