@@ -321,7 +321,7 @@ public class MainMenuUIManager : MonoBehaviour
         {
             SingletonManager.instance.isThroughBall = false;
         }
-        if (currentBallcount == 2)
+        if (currentBallcount == 1)
         {
             SingletonManager.instance.isFireBall = true;
         }

@@ -106,15 +106,15 @@ public class MinigameGameManager : MonoBehaviour
             foreach (GameObject tempBalls in ballDestroyedCount)
                 Destroy(tempBalls);
         }
-        if (SingletonManager.instance.campaignLevelId == 15)
+        if (SingletonManager.instance.campaignLevelId == 15 && !useOnce)
         {
             MainGameUIManager.instance.nextLevelBtn.interactable = false;
 
         }
 
         // isLoadNextLevel is set shortly after a volley is fired; once every ball is gone the turn
-        // ends here, once per volley.
-        if (ballDestroyedCount.Length == 0 && isLoadNextLevel)
+        // ends here, once per volley, until the level is cleared.
+        if (ballDestroyedCount.Length == 0 && isLoadNextLevel && !useOnce)
         {
             isLoadNextLevel = false;
             ballXsPos = _tempBallPosX;

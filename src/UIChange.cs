@@ -49,7 +49,7 @@ public class UIChange : MonoBehaviour
         // The title and the top, left and right boxes get fixed y positions, so only their x is
         // scaled.
         topTitle.position = new Vector3(topTitle.position.x, 3.9f, 0);
-        topTitle.localScale = new Vector3(topTitle.localScale.x, topTitle.localScale.y * ratio, 1);
+        topTitle.localScale = new Vector3(topTitle.localScale.x * ratio, topTitle.localScale.y, 1);
         top.position = new Vector3(top.position.x * ratio, 0.08f, 0);
         top.localScale = new Vector3(top.localScale.x * ratio, top.localScale.y * ratio, 1);
         leftBox.position = new Vector3(leftBox.position.x * ratio, 0.58f, 0);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
+using System.Collections.Generic;
 
 /// <summary>
 /// Short-lived hit area: it takes one health point from each brick it touches and then destroys
@@ -9,7 +10,7 @@ using GooglePlayGames;
 public class ballEfect : MonoBehaviour {
 
 	// Use this for initialization
-    GameObject test;
+    Queue<GameObject> test = new Queue<GameObject>();
 	void Start () {
         
      
@@ -36,9 +37,8 @@ public class ballEfect : MonoBehaviour {
             }
             else
             {
-                // Only one pending brick is held; a second hit inside the 0.02 s delay overwrites
-                // the first.
-                test = col.gameObject;
+                // Each pending brick is queued, so every hit inside the 0.02 s delay is removed.
+                test.Enqueue(col.gameObject);
                 Invoke("DestroyBrick", 0.02f);
             }
         }
@@ -51,8 +51,7 @@ public class ballEfect : MonoBehaviour {
         }
 
 
-        Destroy(test);
-        test = null;
+        Destroy(test.Dequeue());
 
     }
 

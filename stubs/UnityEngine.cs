@@ -83,8 +83,10 @@ namespace UnityEngine
         internal virtual string Describe() { return null; }
         internal Component Copy()
         {
-            Component c = (Component)MemberwiseClone();
-            if (c is MonoBehaviour b) b.awoken = b.started = false;
+            if (!(this is MonoBehaviour)) return (Component)MemberwiseClone();
+            // A script's clone keeps its public fields, as Unity's serialization does; the rest start anew.
+            Component c = (Component)Activator.CreateInstance(GetType());
+            foreach (FieldInfo f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) f.SetValue(c, f.GetValue(this));
             return c;
         }
     }

@@ -95,9 +95,26 @@ public class CampaignTests : Play
     }
 
     [Fact]
-    public void LevelFifteenKeepsTheNextButtonOff()
+    public void ClearingALevelDuringItsLastVolleyDoesNotFailIt()
     {
         StartLevel(15);
+        for (int turn = 0; turn < 2; turn++)
+        {
+            Do("touch Ended 540 300", "wait 1", "land", "wait 0.02");
+        }
+        Do("touch Ended 540 300", "wait 1", "hit", "wait 0.02", "hit", "wait 0.02", "hit", "wait 0.1");
+        Assert.True(Active("LevelComplete"));
+        Assert.False(Active("LevelFailed"));
+    }
+
+    [Fact]
+    public void LevelFourteenLeadsToFifteenWhichKeepsTheNextButtonOff()
+    {
+        StartLevel(14);
+        Do("hit", "wait 0.02", "hit", "wait 0.02", "hit", "wait 0.04");
+        Assert.True(On("NextLevel"));
+        Do("MainGameUIManager.RetryCurrentLevel", "wait 0.02");
+        Assert.True(Active("Design15"));
         Assert.False(On("NextLevel"));
         Do("hit", "wait 0.02", "hit", "wait 0.02", "hit", "wait 0.04");
         Assert.True(Active("LevelComplete"));
@@ -119,6 +136,20 @@ public class CampaignTests : Play
         Do("wait 0.12");
         Assert.True(Active("Brick2"));
         Assert.False(Active("Blast(Clone)"));
+    }
+
+    [Fact]
+    public void ABlastOverTwoBricksAtOneHealthRemovesBoth()
+    {
+        StartLevel(1);
+        Find("Brick2").GetComponent<Brick>().Health = 1;
+        GameObject blast = Object.Instantiate(SingletonManager.instance.blasing);
+        foreach (GameObject brick in GameObject.FindGameObjectsWithTag("Brick"))
+        {
+            blast.SendMessage("OnTriggerEnter2D", brick.GetComponent<BoxCollider2D>());
+        }
+        Do("wait 0.04");
+        Assert.True(Active("LevelComplete"));
     }
 
     [Fact]

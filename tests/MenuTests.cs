@@ -97,14 +97,20 @@ public class MenuTests : Play
         Assert.False(On("Ball1") || On("Ball2") || On("Ball3") || On("Ball4"));
     }
 
-    [Fact]
-    public void ChoosingABallSavesItAndStartsTheGame()
+    [Theory]
+    [InlineData(3)]
+    [InlineData(1)]
+    public void ChoosingABallSavesItAndStartsTheGame(int ball)
     {
         Launch();
-        Do("MainMenuUIManager.ChangeBall 3");
-        Assert.Equal(3, PlayerPrefs.GetInt("ballNumber"));
-        Assert.True(SingletonManager.instance.isThroughBall);
-        Assert.False(SingletonManager.instance.isFireBall);
+        for (int i = 0; i < ball; i++)
+        {
+            Do("MainMenuUIManager.NextBall");
+        }
+        Do("MainMenuUIManager.ChangeBall " + ball);
+        Assert.Equal(ball, PlayerPrefs.GetInt("ballNumber"));
+        Assert.Equal(ball == 3, SingletonManager.instance.isThroughBall);
+        Assert.Equal(ball == 1, SingletonManager.instance.isFireBall);
         Do("wait 0.02");
         Assert.Equal(1, Application.loadedLevel);
     }
