@@ -21,7 +21,7 @@ public class PoolingObjects : MonoBehaviour
         pooledObjects = new List<GameObject>();
         for (int i = 0; i < GameManager.instance.levelId; i++)
         {
-            GameObject objectt = (GameObject)Instantiate(ball) as GameObject;
+            GameObject objectt = (GameObject)Instantiate(ball);
             objectt.SetActive(false);
             pooledObjects.Add(objectt);
         }
@@ -44,7 +44,7 @@ public class PoolingObjects : MonoBehaviour
         {
             // Balls created here start active and are added to the pool, so later calls can reuse
             // them once they are deactivated.
-            GameObject objectt = (GameObject)Instantiate(ball) as GameObject;
+            GameObject objectt = (GameObject)Instantiate(ball);
             pooledObjects.Add(objectt);
             return objectt;
 

@@ -96,7 +96,6 @@ public class SingletonManager : MonoBehaviour
     {
         MainMenuUIManager.instance.splash.SetActive(false);
 
-        int temp = PlayerPrefs.GetInt("ShowCustom", 0);
         PlayerPrefs.SetInt("ShowCustom", PlayerPrefs.GetInt("ShowCustom") + 1);
         TurnCustomAdOff();
     }
@@ -163,7 +162,7 @@ public class SingletonManager : MonoBehaviour
     public void CheckForAd(int id)
     {
 
-        if (PlayerPrefs.GetInt("showAds") == (int)1)//1 means show Ads
+        if (PlayerPrefs.GetInt("showAds") == 1)//1 means show Ads
         {
 
             if (instance.adDelayTimer > RemoteConfigGames.instance.value_adInterval)
@@ -182,7 +181,7 @@ public class SingletonManager : MonoBehaviour
     /// </summary>
     void CallForMenuSync()
     {
-        if ((int)_ms == (int)0)
+        if (_ms == menuState.mainMenu)
         {
             OpenCertainMenu(true, false, false, false);
         }
