@@ -21,9 +21,9 @@ public class PoolingObjects : MonoBehaviour
         pooledObjects = new List<GameObject>();
         for (int i = 0; i < GameManager.instance.levelId; i++)
         {
-            GameObject objectt = (GameObject)Instantiate(ball);
-            objectt.SetActive(false);
-            pooledObjects.Add(objectt);
+            GameObject newBall = (GameObject)Instantiate(ball);
+            newBall.SetActive(false);
+            pooledObjects.Add(newBall);
         }
     }
     /// <summary>
@@ -44,9 +44,9 @@ public class PoolingObjects : MonoBehaviour
         {
             // Balls created here start active and are added to the pool, so later calls can reuse
             // them once they are deactivated.
-            GameObject objectt = (GameObject)Instantiate(ball);
-            pooledObjects.Add(objectt);
-            return objectt;
+            GameObject newBall = (GameObject)Instantiate(ball);
+            pooledObjects.Add(newBall);
+            return newBall;
 
         }
         return null;

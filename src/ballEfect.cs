@@ -10,7 +10,7 @@ using System.Collections.Generic;
 public class ballEfect : MonoBehaviour {
 
 	// Use this for initialization
-    Queue<GameObject> test = new Queue<GameObject>();
+    Queue<GameObject> bricksToDestroy = new Queue<GameObject>();
 	void Start () {
         
      
@@ -38,7 +38,7 @@ public class ballEfect : MonoBehaviour {
             else
             {
                 // Each pending brick is queued, so every hit inside the 0.02 s delay is removed.
-                test.Enqueue(col.gameObject);
+                bricksToDestroy.Enqueue(col.gameObject);
                 Invoke("DestroyBrick", 0.02f);
             }
         }
@@ -51,7 +51,7 @@ public class ballEfect : MonoBehaviour {
         }
 
 
-        Destroy(test.Dequeue());
+        Destroy(bricksToDestroy.Dequeue());
 
     }
 
