@@ -7,7 +7,7 @@ namespace Gamelogic.Grids
     /// <summary>
     /// A vector grid that also exposes its main neighbor directions.
     /// </summary>
-    public interface IEvenGrid<TCell, TPoint, TBasePoint> : IVectorGrid<TCell, TPoint, TBasePoint>, IGrid<TCell, TPoint>, IGrid<TPoint>, IGridSpace<TPoint>, System.Collections.Generic.IEnumerable<TPoint>, System.Collections.IEnumerable where TPoint : ISplicedVectorPoint<TPoint, TBasePoint>, IGridPoint<TPoint> where TBasePoint : IVectorPoint<TBasePoint>, IGridPoint<TBasePoint>
+    public interface IEvenGrid<TCell, TPoint, TBasePoint> : IVectorGrid<TCell, TPoint, TBasePoint>, IGrid<TCell, TPoint> where TPoint : ISplicedVectorPoint<TPoint, TBasePoint>, IGridPoint<TPoint> where TBasePoint : IVectorPoint<TBasePoint>, IGridPoint<TBasePoint>
     {
         /// <summary>
         /// Returns the principal directions used to step from one point to its neighbor.

@@ -7,7 +7,7 @@ namespace Gamelogic.Grids
 	/// <summary>
 	/// Marked experimental: builds mesh data for each grid point.
 	/// </summary>
-	[ExperimentalAttribute(), VersionAttribute(1, 14, 0)]
+	[Experimental, Version(1, 14, 0)]
 	public interface IMeshMap<in TPoint> where TPoint : IGridPoint<TPoint>
 	{
 		IEnumerable<Vector3> GetVertices(TPoint point);
