@@ -44,7 +44,7 @@ public class MinigameGameManager : MonoBehaviour
     public bool ballFreez;
     public bool isLoadNextLevel;
     bool useOnce;
-    GameObject[] ballDestroyedCount;
+    GameObject[] ballsInPlay;
     GameObject[] brickCount;
     public GameObject[] trianglesObject;
     public GameObject ballPreFab;
@@ -80,7 +80,7 @@ public class MinigameGameManager : MonoBehaviour
         delayTime += Time.deltaTime;
 
 
-        ballDestroyedCount = GameObject.FindGameObjectsWithTag("ball");
+        ballsInPlay = GameObject.FindGameObjectsWithTag("ball");
         brickCount = GameObject.FindGameObjectsWithTag("Brick");
 
         // useOnce keeps the clear branch to the first frame with no bricks, so the level id is
@@ -103,7 +103,7 @@ public class MinigameGameManager : MonoBehaviour
 
             MainGameUIManager.instance.levelCompleteUI.SetActive(true);
 
-            foreach (GameObject tempBalls in ballDestroyedCount)
+            foreach (GameObject tempBalls in ballsInPlay)
                 Destroy(tempBalls);
         }
         if (SingletonManager.instance.campaignLevelId == 15 && !useOnce)
@@ -114,7 +114,7 @@ public class MinigameGameManager : MonoBehaviour
 
         // isLoadNextLevel is set shortly after a volley is fired; once every ball is gone the turn
         // ends here, once per volley, until the level is cleared.
-        if (ballDestroyedCount.Length == 0 && isLoadNextLevel && !useOnce)
+        if (ballsInPlay.Length == 0 && isLoadNextLevel && !useOnce)
         {
             isLoadNextLevel = false;
             ballXsPos = _tempBallPosX;
@@ -134,7 +134,7 @@ public class MinigameGameManager : MonoBehaviour
         }
 
         // Aiming only works with exactly one touch and while no balls are in play.
-        if (Input.touchCount > 0 && Input.touchCount < 2 && ballDestroyedCount.Length == 0)
+        if (Input.touchCount > 0 && Input.touchCount < 2 && ballsInPlay.Length == 0)
         {
             Touch touch = Input.GetTouch(0);
             camPos2MousePos = camera.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 0));
